@@ -1,0 +1,110 @@
+namespace CaldaNix.Internal.Protocol
+{
+    using CaldaNix.Internal.XDR;
+    using CaldaNix.Internal.XDR.Translator;
+    using System.IO;
+    using System.Net;
+    
+    /**
+     * message {AnsNeoLogout}
+     */
+    public sealed class AnsNeoLogout : IMessage
+    {
+        public const int        nMsgID      = 144747914;
+        private bool bSubMessageFlag;
+
+        public AnsHeader									header									=new AnsHeader();
+        public string										returnMessage;
+        
+        public AnsNeoLogout()
+        {
+            bSubMessageFlag = false;
+        }
+
+        ///////////////////////////////////////////////////////////////////////
+        // Interface Methods
+        ///////////////////////////////////////////////////////////////////////
+
+        // public methods
+
+        /*
+         * @Override
+         */
+        public override int GetID()
+        {
+            return nMsgID;
+        }
+
+        /*
+         * @Override
+         */
+        public override string GetName()
+        {
+            return "AnsNeoLogout";
+        }
+
+        /*
+         * @Override
+         */
+        public override int GetLength()
+        {
+            int nTotalLength = 0;
+
+            if (false == bSubMessageFlag) nTotalLength += Serializer.GetIntLength(nMsgID);
+
+            nTotalLength += Serializer.GetMessageLength(header);
+            nTotalLength += Serializer.GetStringLength(returnMessage, "utf-8");
+
+            return nTotalLength;
+        }
+
+        /*
+         * @Override
+         */
+        public override void Save(BinaryWriter stream)
+        {
+            if (false == bSubMessageFlag) stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
+
+            Serializer.SaveMessage(stream, header);
+            Serializer.SaveString(stream, returnMessage, "utf-8");
+        }
+
+        /*
+         * @Override
+         */
+        public override void Load(BinaryReader stream)
+        {
+            if (false == bSubMessageFlag)
+            {
+                int                                 nMessageID		        = IPAddress.NetworkToHostOrder(stream.ReadInt32());
+                
+                if (nMsgID != nMessageID)
+                {
+                    throw new XDRException("AnsNeoLogout.Load() - Invalid message identifier");
+                }
+            }
+
+            Serializer.LoadMessage(stream, header);
+            returnMessage = Serializer.LoadString(stream, "utf-8");
+
+        }
+
+        /*
+         * @Override
+         */
+        public override void SetSubMessageFlag(bool bSubMessageFlag)
+        {
+            this.bSubMessageFlag = bSubMessageFlag;
+
+   		}
+
+        /*
+         * @Override
+         */
+        public override bool GetSubMessageFlag()
+        {
+            return bSubMessageFlag;
+   		}
+    }
+    
+}

@@ -1,0 +1,106 @@
+namespace CaldaNix.Internal.Protocol
+{
+    using CaldaNix.Internal.XDR;
+    using CaldaNix.Internal.XDR.Translator;
+    using System.IO;
+    using System.Net;
+    
+    /**
+     * message {AnsToastSetOnline}
+     */
+    public sealed class AnsToastSetOnline : IMessage
+    {
+        public const int        nMsgID      = 154490890;
+        private bool bSubMessageFlag;
+
+        public AnsHeader									header									=new AnsHeader();
+        
+        public AnsToastSetOnline()
+        {
+            bSubMessageFlag = false;
+        }
+
+        ///////////////////////////////////////////////////////////////////////
+        // Interface Methods
+        ///////////////////////////////////////////////////////////////////////
+
+        // public methods
+
+        /*
+         * @Override
+         */
+        public override int GetID()
+        {
+            return nMsgID;
+        }
+
+        /*
+         * @Override
+         */
+        public override string GetName()
+        {
+            return "AnsToastSetOnline";
+        }
+
+        /*
+         * @Override
+         */
+        public override int GetLength()
+        {
+            int nTotalLength = 0;
+
+            if (false == bSubMessageFlag) nTotalLength += Serializer.GetIntLength(nMsgID);
+
+            nTotalLength += Serializer.GetMessageLength(header);
+
+            return nTotalLength;
+        }
+
+        /*
+         * @Override
+         */
+        public override void Save(BinaryWriter stream)
+        {
+            if (false == bSubMessageFlag) stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
+
+            Serializer.SaveMessage(stream, header);
+        }
+
+        /*
+         * @Override
+         */
+        public override void Load(BinaryReader stream)
+        {
+            if (false == bSubMessageFlag)
+            {
+                int                                 nMessageID		        = IPAddress.NetworkToHostOrder(stream.ReadInt32());
+                
+                if (nMsgID != nMessageID)
+                {
+                    throw new XDRException("AnsToastSetOnline.Load() - Invalid message identifier");
+                }
+            }
+
+            Serializer.LoadMessage(stream, header);
+
+        }
+
+        /*
+         * @Override
+         */
+        public override void SetSubMessageFlag(bool bSubMessageFlag)
+        {
+            this.bSubMessageFlag = bSubMessageFlag;
+
+   		}
+
+        /*
+         * @Override
+         */
+        public override bool GetSubMessageFlag()
+        {
+            return bSubMessageFlag;
+   		}
+    }
+    
+}

@@ -1,0 +1,162 @@
+using System;
+using System.IO;
+using System.Net;
+
+using CaldaNix.Internal.XDR.Translator;
+using CaldaNix.Internal.XDR;
+
+namespace CaldaNix.Internal.Protocol
+{
+    /// <summary>    
+    /// DODGEBALL 게임에서 사용하는 로그아웃 요청 메세지를 정의 한다    
+    /// </summary>
+    public sealed class ReqNeoLogout : IMessage
+    {
+        /// <summary>    
+        /// 메시지ID   
+        /// </summary>
+        public const int nMsgID = 177984666;
+
+        /// <summary>    
+        /// 메시지가 인코딩 될 때 mld 를 제외할지 포함할지 설정    
+        /// 1) 메시지 인코딩/디코딩 시 메시지를 Record 형식으로 처리하여 필드 앞뒤에 byte 값을 추가한다    
+        ///    -> 다른 구조의 메시지를 사용하여 인코딩/디코딩 작업을 하더라도 에러 발생 가능성을 줄인다    
+        /// 2) Multi 형식 메시지의 경우 bSubMessageFlag = true 로 지정하여 messageld 는 multi 쪽에 인코딩되므로, 제외한다.  
+        /// </summary>
+        private bool bSubMessageFlag;
+
+        /// <summary> serviceDomain  
+        /// </summary>
+        public string serviceDomain;
+
+        /// <summary> clientID  
+   		/// </summary>
+        public string clientID;
+
+        /// <summary> 토큰(JWT)  
+        /// </summary>
+        public string token;
+
+        /// <summary> ReqHeader 타입 header.  
+        /// </summary>
+        public ReqHeader header = new ReqHeader();
+
+        /// <summary> NeoLoginReqBiData 타입 biData.  
+        /// </summary>
+        public NeoLoginReqBiData biData = new NeoLoginReqBiData();
+
+        /// <summary>    
+        /// 생성자    
+        /// </summary>
+        public ReqNeoLogout()
+        {
+            this.bSubMessageFlag = false;
+        }
+
+        /// <sumary>    
+        /// 메시지의 ID 정보를 확인    
+        /// </summary>
+        public override int GetID()
+        {
+            return (nMsgID);
+        }
+
+        /// <sumary>    
+        /// 메시지의 이름 정보를 확인    
+        /// </summary>
+        public override String GetName()
+        {
+            return ("ReqNeoLogout");
+        }
+
+        /// <summary>    
+        /// 메시지가 추가될 때 서브 메시지 처리를 위하여 MID 를 제외한다    
+        /// </summary>
+        public override int GetLength()
+        {
+            int length = 0;
+
+            if (!bSubMessageFlag)
+            {
+                length += Serializer.GetIntLength(nMsgID);
+            }
+
+            length += Serializer.GetMessageLength(header);
+            length += Serializer.GetStringLength(serviceDomain, "utf-8");
+
+            length += Serializer.GetStringLength(clientID, "utf-8");
+
+            length += Serializer.GetStringLength(token, "utf-8");
+
+            length += Serializer.GetMessageLength(biData);
+
+            return (length);
+        }
+
+        /// <sumary>    
+        /// 서브 메시지 처리를 위한 MID 삭제    
+        /// </summary>
+        public override void Save(BinaryWriter stream)
+        {
+            /// 서버와 협의 된 메시지 ID    
+            if (!bSubMessageFlag)
+            {
+                stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
+            }
+
+            Serializer.SaveMessage(stream, header);
+
+            Serializer.SaveString(stream, serviceDomain, "utf-8");
+
+            Serializer.SaveString(stream, clientID, "utf-8");
+
+            Serializer.SaveString(stream, token, "utf-8");
+
+            Serializer.SaveMessage(stream, biData);
+        }
+
+        /// <sumary>    
+        /// 서브 메시지 처리를 위한 MID 삭제    
+        /// </summary>
+        public override void Load(BinaryReader stream)
+        {
+            /// 서버와 협의 된 메시지 ID    
+            if (!bSubMessageFlag)
+            {
+                int mid = IPAddress.NetworkToHostOrder(stream.ReadInt32());
+                /// 메시지 타입이 다른 경우 예외 발생    
+                if (nMsgID != mid)
+                {
+                    throw (new XDRException("ReqNeoLogout.Load() - Invalid message identifier"));
+                }
+            }
+
+            Serializer.LoadMessage(stream, header);
+
+            serviceDomain = Serializer.LoadString(stream, "utf-8");
+
+            clientID = Serializer.LoadString(stream, "utf-8");
+
+            token = Serializer.LoadString(stream, "utf-8");
+
+            Serializer.LoadMessage(stream, biData);
+        }
+
+        /// <summary>    
+        /// 메시지를 Encapsulation 할 경우 mld 값을 제외 시키기 위한 플래그 설정    
+        /// </summary>
+        public override void SetSubMessageFlag(bool bSubMessageFlag)
+        {
+            /// 메시지가 인코딩 될 때 mld 를 제외할지 포함할지 설정    
+            this.bSubMessageFlag = bSubMessageFlag;
+        }
+
+        /// <summary>    
+        /// 메시지 Encapsulation 여부를 확인    
+        /// </summary>
+        public override bool GetSubMessageFlag()
+        {
+            return (bSubMessageFlag);
+        }
+    }
+}
