@@ -536,10 +536,11 @@ namespace Talvovik {
         return;
       }
       try {
-        towers.MoveDisc( dragProperties.from, aim );
         stepCount++;
+        towers.MoveDisc( dragProperties.from, aim );
       }
       catch( Towers.InvalidMoveException ) {
+        stepCount--;
       }
       screen.Refresh();
     }

@@ -120,7 +120,6 @@ namespace Talvovik
       // 
       // okButton
       // 
-      this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
       this.okButton.Location = new System.Drawing.Point(16, 40);
       this.okButton.Name = "okButton";
       this.okButton.TabIndex = 2;
@@ -170,6 +169,7 @@ namespace Talvovik
     private void okButton_Click(object sender, System.EventArgs e) {
       if ((decimal)textBox.Text.Length >= min && (decimal)textBox.Text.Length <= max) {
         ok = true;
+        DialogResult = DialogResult.OK;
         Close();
       }
     }

@@ -60,6 +60,19 @@ namespace Talvovik.Tests {
     }
 
     [Fact]
+    public void TheMoveThatEndsTheGameIsCountedBeforeTheScoreIsAsked() {
+      using (FMain form = NewGame(3, 1)) {
+        Towers towers = (Towers)Private.Get(form, "towers");
+        // FMain's own GameEnd handler opens modal dialogs: read the count it would score instead.
+        towers.GameEnd -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "towers_GameEnd");
+        object scored = null;
+        towers.GameEnd += delegate { scored = Private.Get(form, "stepCount"); };
+        Drag(form, TowerX(0, 1), TowerX(2, 1));
+        Assert.Equal(1, scored);
+      }
+    }
+
+    [Fact]
     public void SpeedMenuSetsTheReplayIntervalAndMovesTheCheckMark() {
       using (FMain form = new FMain()) {
         Private.Call(form, "menuSpeedInsane_Click", form, EventArgs.Empty);
