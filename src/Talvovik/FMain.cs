@@ -126,12 +126,16 @@ namespace Talvovik {
       _SetupSpeedRelatedControls();
       dragProperties = new DragProperties();
       toplists = new Toplists();
+      System.IO.StreamReader file = null;
       try {
-        System.IO.StreamReader file = System.IO.File.OpenText(HISCORE_FILE);
+        file = System.IO.File.OpenText(HISCORE_FILE);
         toplists.Deserialize(file);
         file.Close();
         file = null;
-      } catch {}
+      } catch {
+        if( file != null )
+          file.Close();
+      }
     }
     /// <summary>
     /// Kitakarítás.
@@ -329,6 +333,8 @@ namespace Talvovik {
       // magasságra még hozzá kell adni a bar tetejét
       ClientSize = new Size( width + Size.Width - ClientSize.Width, height + Size.Height - ClientSize.Height );
       screen.ClientSize = new Size(width, height);
+      if( g != null )
+        g.Dispose();
       g = screen.CreateGraphics();
       Refresh();
     }

@@ -83,7 +83,7 @@ namespace Talvovik.Tests {
     }
 
     [Fact]
-    public void StartReadsTheTopListsFromTheHiscoreFile() {
+    public void StartReadsTheTopListsFromTheHiscoreFileAndClosesIt() {
       string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
       Directory.CreateDirectory(dir);
       string old = Environment.CurrentDirectory;
@@ -93,6 +93,11 @@ namespace Talvovik.Tests {
         using (FMain form = new FMain()) {
           Toplists toplists = (Toplists)Private.Get(form, "toplists");
           Assert.Equal("Kiss Anna", ((Toplists.Entry)toplists[3][0]).name);
+        }
+        // A malformed file is let go of, so that the end of a game can write it again.
+        File.WriteAllText(FMain.HISCORE_FILE, "nem toplista\n");
+        using (FMain form = new FMain())
+        using (StreamWriter file = File.CreateText(FMain.HISCORE_FILE)) {
         }
       } finally {
         Environment.CurrentDirectory = old;

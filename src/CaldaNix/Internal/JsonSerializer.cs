@@ -220,7 +220,7 @@ namespace CaldaNix.Internal {
       
       if (JsonDataContainsKey(json, "hspClient")) {
         JsonData json1 = json["hspClient"];
-        JsonData json2 = json1["stability"];
+        JsonData json2 = JsonDataContainsKey(json1, "stability") ? json1["stability"] : null;
         if (JsonDataContainsKey(json2, STABILITY_KEY_USE_FLAG)) {
           ret.Add(STABILITY_KEY_USE_FLAG, (string)json2[STABILITY_KEY_USE_FLAG] );
         }

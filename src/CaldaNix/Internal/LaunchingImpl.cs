@@ -58,8 +58,9 @@ namespace CaldaNix.Internal
         {
             // Enum.Parse accepts a member name or a number, so a state of "8" becomes
             // STATE_LAUNCHING_GAME_INSPECTION, while a number with no member, such as "5", still
-            // parses and falls to the default branch.
-            LaunchingState launchingState = (LaunchingState)System.Enum.Parse(typeof(LaunchingState), LaunchingInfo.State);
+            // parses and falls to the default branch. An empty state (missing or not yet loaded)
+            // counts as STATE_LAUNCHING_NON_STATE and falls there too.
+            LaunchingState launchingState = string.IsNullOrEmpty(LaunchingInfo.State) ? LaunchingState.STATE_LAUNCHING_NON_STATE : (LaunchingState)System.Enum.Parse(typeof(LaunchingState), LaunchingInfo.State);
 
             OrangeResult result = null;
             switch (launchingState)

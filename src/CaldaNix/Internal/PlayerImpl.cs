@@ -64,7 +64,7 @@ namespace CaldaNix.Internal
             int year = Convert.ToInt32 (birthDate.Substring (0, 4));
             int month = Convert.ToInt32 (birthDate.Substring (4, 2));
             int day = Convert.ToInt32 (birthDate.Substring (6, 2));
-            if (year < 1900 || month > 12 || day > 31) {
+            if (year < 1900 || month < 1 || month > 12 || day < 1 || day > 31) {
                 OrangeLog.Warn ("Birth date is invalid");
                 OnModifyAge(handle, new OrangeResult(3, "Birth date is invalid."));
                 return;
@@ -280,9 +280,10 @@ namespace CaldaNix.Internal
                     yield return null;
                 }
 
-                // isDone alone marks success here: the response body is not read, and the new
-                // photo URLs are built locally from the server URL and the member number.
-                if (www.isDone)
+                // A finished upload without an error marks success here: the response body is not
+                // read, and the new photo URLs are built locally from the server URL and the member
+                // number.
+                if (www.isDone && www.error == null)
                 {
                     result = new OrangeResult(0);
                     PlayerInfo.PhotoUrl = GetPhotoDownloadUri();
@@ -293,6 +294,7 @@ namespace CaldaNix.Internal
                     OrangeLog.Error(string.Format("Request timeout({0})", handle));
                     result = new OrangeResult(1);
                 }
+                www.Dispose();
             }
 
             OnUploadProfilePhoto(handle, result);

@@ -48,16 +48,16 @@ namespace CaldaNix.Internal {
 			byte[] guidBytes = id.ToByteArray();
 
 			for (int i = 0; i < 8; ++i) {
-				key |= guidBytes[i];
 				key = key << 8;
+				key |= guidBytes[i];
 			}
 
 			for (int i = 8; i < 16; ++i) {
-				key2 |= guidBytes[i];
 				key2 = key2 << 8;
+				key2 |= guidBytes[i];
 			}
 			
-			// Each GUID half is packed into a long by OR-then-shift, and the two halves are XORed
+			// Each GUID half is packed into a long by shift-then-OR, and the two halves are XORed
 			// into the result.
 			key ^= key2;
 			

@@ -56,12 +56,12 @@ namespace CaldaNix.Internal.Network {
       }
     }
 		
-    // Connect In the network 
+    // Connect In the network (one connect at a time: it holds the instance's lock)
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public void Connect() {
-      client = new TcpClient(uri.Host, uri.Port);
-      
       try
       {
+        client = new TcpClient(uri.Host, uri.Port);
         OrangeGameInfo.LocalIpAddress = ((System.Net.IPEndPoint)client.Client.LocalEndPoint).Address.ToString();      	
         if (uri.Scheme.ToLower().Equals("http")) {
           	stream = client.GetStream();            
@@ -88,7 +88,9 @@ namespace CaldaNix.Internal.Network {
               client.Close();
             }
         }
-      } catch (Exception ) {
+      } catch (Exception e) {
+        Console.WriteLine("Exception: {0}", e.Message);
+        if (client != null) client.Close();
       }
     }
 

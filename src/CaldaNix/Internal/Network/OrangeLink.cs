@@ -1,10 +1,10 @@
 /*
  * Wraps one binary request or push over the shared Connector connection and exposes its result for
  * polling. Init stores the server URI and starts Connect, which runs a connecting worker alongside
- * two watchdogs that force a reconnect if no valid connection appears within 4 or 8 seconds. Each
- * new instance builds a POST request, restarts the connection if it was lost after a first
- * success, and hands the bytes to OrangeWebRequest. Callers then poll IsDone and read Bytes, Text
- * or Error.
+ * two watchdogs that force a reconnect if no valid connection appears within 4 or 8 seconds and
+ * none is left once a connect still under way has ended. Each new instance builds a POST request,
+ * restarts the connection if it was lost after a first success, and hands the bytes to
+ * OrangeWebRequest. Callers then poll IsDone and read Bytes, Text or Error.
  */
 using System;
 using System.Threading;
@@ -60,14 +60,15 @@ namespace CaldaNix.Internal.Network {
       // Reconnect if not connected within 4 seconds
       ThreadPool.QueueUserWorkItem( (target) => {
         int i = 0;
-        // Polls every 100 ms, so 40 sleeps make the 4-second limit. Reconnect then closes whatever
-        // the first worker built and connects again.
+        // Polls every 100 ms, so 40 sleeps make the 4-second limit. It then waits for a connect
+        // still under way, and only if that left no valid connection does Reconnect close whatever
+        // the first worker built and connect again.
         while (i < 4000) {
           System.Threading.Thread.Sleep(100);
           i += 100;
           if (Connector.Instance.IsValidConnection) { EndConnection(); isInit = true; return; }
         }
-        Connector.Instance.Reconnect();
+        lock (Connector.Instance) { if (!Connector.Instance.IsValidConnection) Connector.Instance.Reconnect(); }
       });
       
       // Reconnect if not connected within 8 seconds
@@ -78,7 +79,7 @@ namespace CaldaNix.Internal.Network {
           i += 100;
           if (Connector.Instance.IsValidConnection) { EndConnection(); isInit = true; return; }
         }
-        Connector.Instance.Reconnect();
+        lock (Connector.Instance) { if (!Connector.Instance.IsValidConnection) Connector.Instance.Reconnect(); }
       });
     }
     

@@ -30,8 +30,6 @@ namespace CaldaNix.Internal.Network {
     private int maximumRetryCount = 3;
     
     public OrangeWebRequest(string method, Uri uri) {
-      resetEvent.Set();
-
       response = new OrangeWebResponse();
       this.method = method.ToUpper();
       this.uri = uri;
