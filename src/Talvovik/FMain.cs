@@ -556,7 +556,7 @@ namespace Talvovik {
     /// <summary>Főmenü: a korongok számának bekérése.</summary>
     private void menuKorongok_Click(object sender, System.EventArgs e) {
       IntInputForm form = new IntInputForm();
-      form.Min = (decimal)1;
+      form.Min = 1;
       form.Max = maxDiscCount;
       form.Title = "Talvovik tornyai";
       form.Question = "Mennyi koronggal szeretnél játszani?";
@@ -588,8 +588,8 @@ namespace Talvovik {
     /// <summary>Főmenü: a tornyok számának bekérése.</summary>
     private void menuTornyok_Click(object sender, System.EventArgs e) {
       IntInputForm form = new IntInputForm();
-      form.Min = (decimal)3;
-      form.Max = (decimal)5;
+      form.Min = 3;
+      form.Max = 5;
       form.Title = "Talvovik tornyai";
       form.Question = "Mennyi toronnyal szeretnél játszani?";
       form.Value = towerN;

@@ -167,7 +167,7 @@ namespace Talvovik
 
     /// <summary>Nyomott egy OK-t.</summary>
     private void okButton_Click(object sender, System.EventArgs e) {
-      if ((decimal)textBox.Text.Length >= min && (decimal)textBox.Text.Length <= max) {
+      if (textBox.Text.Length >= min && textBox.Text.Length <= max) {
         ok = true;
         DialogResult = DialogResult.OK;
         Close();
