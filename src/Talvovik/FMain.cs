@@ -490,14 +490,12 @@ namespace Talvovik {
     private int _AimTower( int x, int y ) {
       if( towers == null )
         return -1;
-      int discWidth = DISCWMUL;
-      int discWidth2 = DISCWMUL;
       int disctDist = towers.DiscCount * DISCWMUL + PADDING;
       int distWidth = towers.DiscCount * DISCWMUL + DISCWMUL;
       int boardHeight = (towers.DiscCount + 1) * DISCH + PADDING;
       for( int i = 0; i < towers.TowerN; i++ ) {
-        if( x >= discWidth + disctDist * i && x <= discWidth + disctDist * i + distWidth 
-         && y >= discWidth2 && y <= discWidth2 + boardHeight ) {
+        if( x >= DISCWMUL + disctDist * i && x <= DISCWMUL + disctDist * i + distWidth 
+         && y >= DISCWMUL && y <= DISCWMUL + boardHeight ) {
           return i;
         }
       }
